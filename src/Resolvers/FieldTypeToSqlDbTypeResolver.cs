@@ -1,0 +1,20 @@
+using System.Data;
+using System.Threading.Tasks;
+using IxvoLio.Abp.LowCode.Enums;
+
+namespace IxvoLio.Abp.LowCode.Resolvers;
+public class FieldTypeToSqlDbTypeResolver : IFieldTypeToSqlDbTypeResolver
+{
+    public Task<SqlDbType> Resolve(FieldType input)
+    {
+        // The mapping is synchronous, so the result is wrapped in a completed task; unlisted field
+        // types fall back to NVarChar.
+        return Task.FromResult(input switch
+        {
+            FieldType.Number => SqlDbType.Bit,
+            FieldType.Date => SqlDbType.DateTime,
+            FieldType.Decimal => SqlDbType.Decimal,
+            _ => SqlDbType.NVarChar,
+        });
+    }
+}
