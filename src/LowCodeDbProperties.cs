@@ -1,5 +1,3 @@
-using Volo.Abp.Data;
-
 namespace IxvoLio.Abp.LowCode
 {
     public static class LowCodeDbProperties

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using IxvoLio.Abp.Enums;
 using IxvoLio.Abp.Extenssions;
 using Volo.Abp.Domain.Entities.Auditing;
 using JetBrains.Annotations;

@@ -8,14 +8,9 @@ using System.Threading;
 using System.Threading.Tasks;
 using IxvoLio.Abp.LowCode.Entities;
 using IxvoLio.Abp.LowCode.Enums;
-using IxvoLio.Abp.LowCode.Providers;
-using IxvoLio.Abp.Repositories;
 using IxvoLio.Abp.Extenssions;
 using Volo.Abp.Domain.Repositories;
-using Volo.Abp.MultiTenancy;
 using IxvoLio.Abp.LowCode.Core;
-using Volo.Abp.Uow;
-using Volo.Abp.Data;
 
 namespace IxvoLio.Abp.LowCode.Repositories
 {

@@ -5,14 +5,11 @@ using System.Threading.Tasks;
 using Volo.Abp.Domain.Repositories;
 using IxvoLio.Abp.LowCode.Entities;
 using IxvoLio.Abp.LowCode.Enums;
-using Volo.Abp.MultiTenancy;
 using JetBrains.Annotations;
 using IxvoLio.Abp.LowCode.Core;
-using IxvoLio.Abp.LowCode.Providers;
 using Microsoft.Extensions.Logging;
 using Volo.Abp;
 using System.Collections.Generic;
-using Volo.Abp.Uow;
 using System.Runtime;
 
 namespace IxvoLio.Abp.LowCode.Repositories

@@ -1,9 +1,10 @@
 using System.Data;
 using System.Threading.Tasks;
 using IxvoLio.Abp.LowCode.Enums;
+using Volo.Abp.DependencyInjection;
 
 namespace IxvoLio.Abp.LowCode.Resolvers;
-public class FieldTypeToSqlDbTypeResolver : IFieldTypeToSqlDbTypeResolver
+public class FieldTypeToSqlDbTypeResolver : IFieldTypeToSqlDbTypeResolver, ITransientDependency
 {
     public Task<SqlDbType> Resolve(FieldType input)
     {
@@ -11,7 +12,7 @@ public class FieldTypeToSqlDbTypeResolver : IFieldTypeToSqlDbTypeResolver
         // types fall back to NVarChar.
         return Task.FromResult(input switch
         {
-            FieldType.Number => SqlDbType.Bit,
+            FieldType.Bool => SqlDbType.Bit,
             FieldType.Date => SqlDbType.DateTime,
             FieldType.Decimal => SqlDbType.Decimal,
             _ => SqlDbType.NVarChar,

@@ -1,0 +1,6 @@
+namespace IxvoLio.Abp.LowCode.Enums
+{
+    public enum VerifyType
+    {
+    }
+}
