@@ -1,6 +1,6 @@
 // The host's part: creates the ABP application on the module's EF Core layer over a SQLite file,
-// saves a package and a table whose fields carry DataFormat rules, and prints their calculation
-// order.
+// saves a package and a table whose fields carry DataFormat rules, prints their calculation order,
+// then builds the table's data table, inserts a row and prints it read back.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -55,6 +55,13 @@ using (var scope = application.ServiceProvider.CreateScope())
 {
     var fields = await scope.ServiceProvider.GetRequiredService<TableManager>().SortFieldsByCalculate(tableId);
     Console.WriteLine("Calculation order: " + string.Join(", ", fields.Select(x => x.Code)));
+
+    var data = scope.ServiceProvider.GetRequiredService<IDataModelRepository>();
+    await data.BuildTableAsync(tableId);
+    var id = await data.InsertAsync(tableId, new Dictionary<string, object>
+        { ["Price"] = 12.5m, ["Qty"] = 4m, ["Amount"] = 50m, ["Tax"] = 5m, ["Total"] = 55m });
+    var row = await data.GetAsync(tableId, id.ToString(), new[] { "ID", "Price", "Qty", "Amount", "Tax", "Total" });
+    Console.WriteLine("Row read back: " + string.Join(", ", row.Select(x => $"{x.Key}={x.Value}")));
 }
 
 await application.ShutdownAsync();
