@@ -1,27 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Linq.Expressions;
 using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
-using Volo.Abp.Domain.Repositories.EntityFrameworkCore;
 using IxvoLio.Abp.LowCode.Entities;
 using IxvoLio.Abp.LowCode.Repositories;
 
 namespace IxvoLio.Abp.LowCode.EntityFrameworkCore
 {
-    public class EfCoreApplyTableGroupRepository : EfCoreRepository<LowCodeDbContext, ApplyTableGroup, Guid>, IApplyTableGroupRepository
+    public class EfCoreApplyTableGroupRepository : EfCoreQueryPropertyRepository<ApplyTableGroup>, IApplyTableGroupRepository
     {
         public EfCoreApplyTableGroupRepository(LowCodeDbContext dbContext)
             : base(dbContext)
         {
-        }
-
-        public async Task<IQueryable<ApplyTableGroup>> QueryPropertyAsync<P>(Expression<Func<ApplyTableGroup, P>> navigationPropertyPath,
-            Expression<Func<ApplyTableGroup, bool>> exp = null)
-        {
-            var query = (await GetDbSetAsync()).Include(navigationPropertyPath);
-            return exp == null ? query : query.Where(exp);
         }
 
         public async Task<ApplyTableGroup> ApplyTableGroupAsync(Guid appTableGroupId)
