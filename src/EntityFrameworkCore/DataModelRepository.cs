@@ -178,7 +178,7 @@ namespace IxvoLio.Abp.LowCode.EntityFrameworkCore
         public async Task<int> DeleteByParentIdAsync(Guid tableId, string parentId,
             CancellationToken cancellationToken = default)
         {
-            return await DeleteByFilterAsync(tableId, Where(ParentIdColumn, Operation.Equal, parentId), cancellationToken);
+            return await DeleteByFilterAsync(tableId, WhereEquals(ParentIdColumn, parentId), cancellationToken);
         }
 
         public async Task<int> DeleteByFilterAsync(Guid tableId, Filter filter = null,
@@ -193,7 +193,7 @@ namespace IxvoLio.Abp.LowCode.EntityFrameworkCore
         public async Task<bool> VerifyUniqueAsync(Guid tableId, string fieldCode, string data, string excludeData,
             CancellationToken cancellationToken = default)
         {
-            var filter = Where(fieldCode, Operation.Equal, data);
+            var filter = WhereEquals(fieldCode, data);
             if (excludeData != null)
             {
                 filter.Query.Fields.Add(new FilterField
@@ -313,8 +313,9 @@ namespace IxvoLio.Abp.LowCode.EntityFrameworkCore
         private async Task<object> InsertAsync(DataTableDefinition table, IDictionary<string, object> data,
             DbTransaction transaction, CancellationToken cancellationToken)
         {
-            var values = table.Match(data).Where(x => x.Column.Code != IdColumn).ToList();
-            var id = GetId(table, data);
+            var values = table.Match(data);
+            var id = values.Find(x => x.Column.Code == IdColumn).Value;
+            values.RemoveAll(x => x.Column.Code == IdColumn);
             if (string.IsNullOrEmpty(id?.ToString()))
             {
                 id = Guid.NewGuid().ToString();
@@ -408,15 +409,15 @@ namespace IxvoLio.Abp.LowCode.EntityFrameworkCore
             return table.Match(data).FirstOrDefault(x => x.Column.Code == IdColumn).Value;
         }
 
-        private static Filter ById(object id) => Where(IdColumn, Operation.Equal, id);
+        private static Filter ById(object id) => WhereEquals(IdColumn, id);
 
-        private static Filter Where(string column, Operation operation, object value)
+        private static Filter WhereEquals(string column, object value)
         {
             return new Filter
             {
                 Query = new FilterGroup
                 {
-                    Fields = { new FilterField { Name = column, Operation = operation, IsConst = true, Value = value } }
+                    Fields = { new FilterField { Name = column, Operation = Operation.Equal, IsConst = true, Value = value } }
                 }
             };
         }
