@@ -48,36 +48,34 @@ namespace IxvoLio.Abp.LowCode
         public List<Field> SortFieldsByCalculate(List<Field> fields)
         {
             // Maps an upper-cased field code to the upper-cased codes its format rule refers to.
-            var dic = new Dictionary<string, string[]>();
+            var dependencies = new Dictionary<string, string[]>();
             foreach (var field in fields)
             {
                 // Only DataFormat rules with a non-blank expression count. The lowest SortIndex
                 // comes first.
-                var rule = field.DataRules.Where(x => x.DataRuleType == DataRuleType.DataFormat &&
+                var rules = field.DataRules.Where(x => x.DataRuleType == DataRuleType.DataFormat &&
                                                       !x.Expression.IsNullOrWhiteSpace()).OrderBy(x => x.SortIndex);
-                if (rule.Any())
+                if (rules.Any())
                 {
-                    foreach (var dataRule in rule)
+                    foreach (var dataRule in rules)
                     {
-                        var formatString =
-                            dataRule.Expression;
-                        var arr = new List<string>();
+                        var parameterCodes = new List<string>();
                         // Each match has "${" and "}" stripped. For example "${A}+${b}" gives A
                         // and B, and a repeated reference is listed once.
-                        foreach (Match match in Regex.Matches(formatString, Core.LowCodeConsts.DataRuleParameterPattern))
+                        foreach (Match match in Regex.Matches(dataRule.Expression, Core.LowCodeConsts.DataRuleParameterPattern))
                         {
                             var code = match.Value.Replace("${", "").Replace("}", "").ToUpper();
-                            if (!arr.Contains(code))
+                            if (!parameterCodes.Contains(code))
                             {
-                                arr.Add(code);
+                                parameterCodes.Add(code);
                             }
                         }
 
-                        if (arr.Count > 0)
+                        if (parameterCodes.Count > 0)
                         {
                             // Add throws on a duplicate key, so two fields whose codes differ only
                             // by case make the sort fail.
-                            dic.Add(field.Code.ToUpper(), arr.ToArray());
+                            dependencies.Add(field.Code.ToUpper(), parameterCodes.ToArray());
                         }
 
                         // Only the first qualifying rule is used. A field whose first rule has no
@@ -90,12 +88,12 @@ namespace IxvoLio.Abp.LowCode
             // Dependencies are listed before the fields that use them. A rule that refers to a
             // code that is not a field of this table puts that code in the result, and the lookup
             // below then throws.
-            var list = TopologicalSort.Sort(fields.Select(x => x.Code.ToUpper()),
-                x => dic.TryGetValue(x, out var val) ? val : Array.Empty<string>());
+            var orderedCodes = TopologicalSort.Sort(fields.Select(x => x.Code.ToUpper()),
+                x => dependencies.TryGetValue(x, out var codes) ? codes : Array.Empty<string>());
 
             var result = new List<Field>();
 
-            foreach (var fieldName in list)
+            foreach (var fieldName in orderedCodes)
             {
                 var field =
                     fields.Find(x => x.Code.ToUpper().Equals(fieldName));
